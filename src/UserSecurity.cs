@@ -1,7 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
-using Microsoft.EntityFrameworkCore.Migrations.Builders;
 
 namespace BriviBex.EntityFrameworkCore.Sqlite.Migrations;
 
