@@ -16,6 +16,200 @@ namespace BriviBex.EntityFrameworkCore.Sqlite.Migrations
 	        protected override void Up(MigrationBuilder migrationBuilder)
 	        {
 	            migrationBuilder.CreateTable(
+	                name: "ncms_views",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_views", x => x.Id);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_templates",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+	                    ViewId = table.Column<Guid>(type: "TEXT", nullable: true)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_templates", x => x.Id);
+	                    table.ForeignKey(
+	                        name: "FK_ncms_templates_ncms_views_ViewId",
+	                        column: x => x.ViewId,
+	                        principalTable: "ncms_views",
+	                        principalColumn: "Id",
+	                        onDelete: ReferentialAction.Cascade);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_template_sections",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+	                    TemplateId = table.Column<Guid>(type: "TEXT", nullable: false)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_template_sections", x => x.Id);
+	                    table.ForeignKey(
+	                        name: "FK_ncms_template_sections_ncms_templates_TemplateId",
+	                        column: x => x.TemplateId,
+	                        principalTable: "ncms_templates",
+	                        principalColumn: "Id",
+	                        onDelete: ReferentialAction.Cascade);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_template_fields",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+	                    TemplateId = table.Column<Guid>(type: "TEXT", nullable: false)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_template_fields", x => x.Id);
+	                    table.ForeignKey(
+	                        name: "FK_ncms_template_fields_ncms_templates_TemplateId",
+	                        column: x => x.TemplateId,
+	                        principalTable: "ncms_templates",
+	                        principalColumn: "Id",
+	                        onDelete: ReferentialAction.Cascade);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_blocks",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_blocks", x => x.Id);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_contents",
+	                columns: table => new
+	                {
+	                    Id = table.Column<long>(type: "INTEGER", nullable: false)
+	                        .Annotation("Sqlite:Autoincrement", true),
+	                    TemplateId = table.Column<Guid>(type: "TEXT", nullable: true),
+	                    BlockId = table.Column<Guid>(type: "TEXT", nullable: true),
+	                    TemplateFieldId = table.Column<Guid>(type: "TEXT", nullable: true)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_contents", x => x.Id);
+	                    table.ForeignKey(
+	                        name: "FK_ncms_contents_ncms_blocks_BlockId",
+	                        column: x => x.BlockId,
+	                        principalTable: "ncms_blocks",
+	                        principalColumn: "Id",
+	                        onDelete: ReferentialAction.Cascade);
+	                    table.ForeignKey(
+	                        name: "FK_ncms_contents_ncms_templates_TemplateId",
+	                        column: x => x.TemplateId,
+	                        principalTable: "ncms_templates",
+	                        principalColumn: "Id",
+	                        onDelete: ReferentialAction.Cascade);
+	                    table.ForeignKey(
+	                        name: "FK_ncms_contents_ncms_template_fields_TemplateFieldId",
+	                        column: x => x.TemplateFieldId,
+	                        principalTable: "ncms_template_fields",
+	                        principalColumn: "Id",
+	                        onDelete: ReferentialAction.Cascade);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_content_attributes",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+	                    ContentId = table.Column<long>(type: "INTEGER", nullable: false)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_content_attributes", x => x.Id);
+	                    table.ForeignKey(
+	                        name: "FK_ncms_content_attributes_ncms_contents_ContentId",
+	                        column: x => x.ContentId,
+	                        principalTable: "ncms_contents",
+	                        principalColumn: "Id",
+	                        onDelete: ReferentialAction.Cascade);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_users",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_users", x => x.Id);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_roles",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_roles", x => x.Id);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_setting_groups",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_setting_groups", x => x.Id);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_settings",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_settings", x => x.Id);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_module_states",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_module_states", x => x.Id);
+	                });
+
+	            migrationBuilder.CreateTable(
+	                name: "ncms_media_assets",
+	                columns: table => new
+	                {
+	                    Id = table.Column<Guid>(type: "TEXT", nullable: false),
+	                    PublicUrl = table.Column<string>(type: "TEXT", nullable: true)
+	                },
+	                constraints: table =>
+	                {
+	                    table.PrimaryKey("PK_ncms_media_assets", x => x.Id);
+	                });
+
+	            migrationBuilder.CreateTable(
 	                name: "ncms_block_templates",
 	                columns: table => new
 	                {

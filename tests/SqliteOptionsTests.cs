@@ -9,6 +9,7 @@ public class SqliteOptionsTests
     private static readonly string[] Migrations =
     [
         "20260629212445_InitialCreate",
+        "20260701000000_ContentContextSettings",
         "20260705090000_UserSecurity",
         "20260705120000_ContentContextIdSlug",
         "20260705123000_ContentHomePage",

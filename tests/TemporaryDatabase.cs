@@ -1,6 +1,8 @@
 namespace BriviBex.Tests;
 
 using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.Extensions.DependencyInjection;
 
 /// <summary>
@@ -10,6 +12,7 @@ using Microsoft.Extensions.DependencyInjection;
 internal sealed class TemporaryDatabase : IDisposable
 {
     private readonly string path = Path.Combine(Path.GetTempPath(), $"brivibex-{Guid.NewGuid():N}.db");
+    private IServiceScope? scope;
 
     public TemporaryDatabase()
     {
@@ -26,8 +29,15 @@ internal sealed class TemporaryDatabase : IDisposable
 
     public ServiceProvider Provider { get; }
 
+    /// <summary>The context of one scope, made on first use.</summary>
+    public BriviBexDbContext Context => (scope ??= Provider.CreateScope()).ServiceProvider.GetRequiredService<BriviBexDbContext>();
+
+    /// <summary>Migrates through EF Core's migrator, as the example does; null is the latest.</summary>
+    public void Migrate(string? target = null) => Context.GetService<IMigrator>().Migrate(target);
+
     public void Dispose()
     {
+        scope?.Dispose();
         Provider.Dispose();
         // Pooled connections keep the file and its WAL open.
         SqliteConnection.ClearAllPools();
