@@ -2,6 +2,7 @@ namespace BriviBex.Tests;
 
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using Xunit;
 
 public class MigrationTests
@@ -60,4 +61,29 @@ public class MigrationTests
         Assert.Equal(0, db.SqlQuery<int>($"SELECT COUNT(*) AS Value FROM ncms_user_roles").Single());
         Assert.Equal(1, db.SqlQuery<int>($"SELECT COUNT(*) AS Value FROM ncms_roles").Single());
     }
+
+    [Fact]
+    public void RevertingDropsLaterColumnsAndRestoresPublicUrl()
+    {
+        using var database = new TemporaryDatabase();
+        database.Migrate();
+        var db = database.Context.Database;
+        var url = "/media/logo.png";
+        db.ExecuteSql($"INSERT INTO ncms_media_assets (Id, Url) VALUES ({Guid.NewGuid()}, {url})");
+        db.ExecuteSql($"INSERT INTO ncms_contents (RedirectUrl) VALUES ({url})");
+
+        database.Migrate("InitialCreate");
+
+        Assert.Equal(url, db.SqlQuery<string>($"SELECT PublicUrl AS Value FROM ncms_media_assets").Single());
+        Assert.Equal(["Id", "TemplateId", "BlockId", "TemplateFieldId"], Columns(db, "ncms_contents"));
+        Assert.Equal(["Id"], Columns(db, "ncms_users"));
+
+        database.Migrate("0");
+
+        var pattern = "ncms_%";
+        Assert.Empty(db.SqlQuery<string>($"SELECT name AS Value FROM sqlite_master WHERE name LIKE {pattern}").ToList());
+    }
+
+    private static List<string> Columns(DatabaseFacade db, string table) =>
+        db.SqlQuery<string>($"SELECT name AS Value FROM pragma_table_info({table})").ToList();
 }

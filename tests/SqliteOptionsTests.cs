@@ -1,6 +1,8 @@
 namespace BriviBex.Tests;
 
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -40,6 +42,8 @@ public class SqliteOptionsTests
 
         Assert.True(context.Database.IsSqlite());
         Assert.Equal("Data Source=brivibex-migrations.db", context.Database.GetConnectionString());
+        // The tools revert through this generator too.
+        Assert.IsType<BriviBexSqliteMigrationsSqlGenerator>(context.GetService<IMigrationsSqlGenerator>());
         Assert.Equal(Migrations, context.Database.GetMigrations());
     }
 }

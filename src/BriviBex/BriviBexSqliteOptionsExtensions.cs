@@ -2,6 +2,7 @@ namespace BriviBex;
 
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Design;
+using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.Extensions.DependencyInjection;
 
 /// <summary>
@@ -18,6 +19,7 @@ internal sealed class SqliteDesignTimeDbContextFactory : IDesignTimeDbContextFac
                 .UseSqlite(
                     "Data Source=brivibex-migrations.db",
                     sqlite => sqlite.MigrationsAssembly(typeof(BriviBexSqliteOptionsExtensions).Assembly.FullName))
+                .ReplaceService<IMigrationsSqlGenerator, BriviBexSqliteMigrationsSqlGenerator>()
                 .Options);
     }
 }
@@ -42,7 +44,8 @@ public static class BriviBexSqliteOptionsExtensions
             services => services.AddDbContext<BriviBexDbContext>(
                 options => options.UseSqlite(
                     connectionString,
-                    sqlite => sqlite.MigrationsAssembly(typeof(BriviBexSqliteOptionsExtensions).Assembly.FullName)),
+                    sqlite => sqlite.MigrationsAssembly(typeof(BriviBexSqliteOptionsExtensions).Assembly.FullName))
+                    .ReplaceService<IMigrationsSqlGenerator, BriviBexSqliteMigrationsSqlGenerator>(),
                 ServiceLifetime.Scoped,
                 ServiceLifetime.Scoped));
     }
