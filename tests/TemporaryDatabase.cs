@@ -16,12 +16,11 @@ internal sealed class TemporaryDatabase : IDisposable
 
     public TemporaryDatabase()
     {
-        Options = new BriviBexDatabaseOptions(Services);
+        var services = new ServiceCollection();
+        Options = new BriviBexDatabaseOptions(services);
         Returned = Options.UseSqlite($"Data Source={path}");
-        Provider = Services.BuildServiceProvider();
+        Provider = services.BuildServiceProvider();
     }
-
-    public ServiceCollection Services { get; } = new();
 
     public BriviBexDatabaseOptions Options { get; }
 
