@@ -1,3 +1,7 @@
+#pragma warning disable CA1814 // Prefer jagged arrays over multidimensional
+#pragma warning disable CA1861 // Avoid constant arrays as arguments
+#pragma warning disable MA0006 // Use String.Contains(Char) instead of String.Contains(String) with single char
+
 using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
