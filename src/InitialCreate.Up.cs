@@ -5,7 +5,6 @@
 using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
-using BriviBex.EntityFrameworkCore;
 
 #nullable disable
 
